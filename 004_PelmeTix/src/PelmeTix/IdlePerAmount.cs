@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using System.Xml;
 using System.Globalization;
-using Statistics.Interface;
 
 namespace PelmeTix
 {

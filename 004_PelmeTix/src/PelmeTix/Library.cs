@@ -9,7 +9,7 @@ using System.Globalization;
 
 namespace PelmeTix
 {
-	public class Library: PelmeTix.Interface.IPelmeTixClass
+	public class Library: PelmeTix.IPelmeTixClass
 	{
 		#region Constructors
 
@@ -524,7 +524,7 @@ namespace PelmeTix
 				{
 					// A Changes depend restores the value saved in slot 1 at the start of the
 					// call. The parameter's change then lasts only for this command.
-					if(depend.Type == DependEnum.Changes && depend.Reference != null)
+					if(depend.Type == DependEnum.Ignore && depend.Reference != null)
 					{
 						object Obj = m_IValueDictionary[depend.Reference];
 						if(Obj.GetType() == typeof(int[]))

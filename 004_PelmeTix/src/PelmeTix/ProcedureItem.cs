@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using System.Globalization;
-using Statistics.Interface;
 
 namespace PelmeTix
 {

@@ -1,0 +1,32 @@
+// Example host: plays the CAD program's part for the add-on parts, one verb per job.
+using System;
+using System.IO;
+
+static partial class Program
+{
+    [STAThread]
+    static int Main(string[] args)
+    {
+        switch (args.Length > 0 ? args[0] : "")
+        {
+            case "statistics": return Statistics(args);
+        }
+        Console.Error.WriteLine("usage: Host.exe statistics calc <nc-file> [<config-file>]");
+        return 2;
+    }
+
+    static string ReadOrEmpty(string[] args, int index)
+    {
+        return args.Length > index ? File.ReadAllText(args[index]) : "";
+    }
+
+    static int Statistics(string[] args)
+    {
+        var library = new PelmeTix.Library();
+        switch (args[1])
+        {
+            case "calc": Console.WriteLine(library.Calculations(File.ReadAllText(args[2]), ReadOrEmpty(args, 3))); return 0;
+        }
+        return 2;
+    }
+}
