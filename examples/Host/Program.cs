@@ -10,8 +10,9 @@ static partial class Program
         switch (args.Length > 0 ? args[0] : "")
         {
             case "statistics": return Statistics(args);
+            case "milling": return Milling(args);
         }
-        Console.Error.WriteLine("usage: Host.exe statistics calc <nc-file> [<config-file>]");
+        Console.Error.WriteLine("usage: Host.exe statistics calc <nc-file> [<config-file>]\n       Host.exe milling add <material,...> <thickness,...> [<material> <thickness> <tool type> <tool name> <diameter>]");
         return 2;
     }
 
