@@ -898,9 +898,8 @@ namespace XprJobsModule
          }
          catch( Exception )
          {
-            // Values added before the failure are dropped, so the parameter count matches the
-            // WHERE text, which then stays empty.
-            whereValues.Clear();
+            // Without the key the statement would touch every record, so nothing is written.
+            return;
          }
 
 
@@ -1099,7 +1098,7 @@ namespace XprJobsModule
          }
          catch( Exception )
          {
-            whereValues.Clear();
+            return;
          }
 
 
@@ -1214,7 +1213,7 @@ namespace XprJobsModule
          }
          catch( Exception )
          {
-            whereValues.Clear();
+            return;
          }
 
 
@@ -1504,6 +1503,9 @@ namespace XprJobsModule
             // assigned again.
             m_DataBindingSource.DataSource = null;
             m_DataBindingSource.DataSource = _tableProcessDataContainer;
+            // Mono's grid builds its columns only when its own DataSource is set, not on the reset.
+            m_ProcessDataGridView.DataSource = null;
+            m_ProcessDataGridView.DataSource = m_DataBindingSource;
 
             _boolIgnoreChangeRowsSelection = false;
 

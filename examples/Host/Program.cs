@@ -11,8 +11,9 @@ static partial class Program
         {
             case "statistics": return Statistics(args);
             case "milling": return Milling(args);
+            case "process-data": return ProcessData(args);
         }
-        Console.Error.WriteLine("usage: Host.exe statistics calc <nc-file> [<config-file>]\n       Host.exe milling add <material,...> <thickness,...> [<material> <thickness> <tool type> <tool name> <diameter>]");
+        Console.Error.WriteLine("usage: Host.exe statistics calc <nc-file> [<config-file>]\n       Host.exe milling add <material,...> <thickness,...> [<material> <thickness> <tool type> <tool name> <diameter>]\n       Host.exe process-data edit <db> [<table-ref>]\n       Host.exe process-data speed|angle <db> [<table-ref>] <process> <material> <thickness> <diameter> <elongate>\n       Host.exe process-data kerf|sigma <db> [<table-ref>] <process> <material> <thickness>\n       Host.exe process-data processes <db> [<table-ref>]\n       Host.exe process-data thickness <db> [<table-ref>] <process>");
         return 2;
     }
 
