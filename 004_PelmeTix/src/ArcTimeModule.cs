@@ -137,7 +137,7 @@ public class ArcTimeModule : ISingleModule
                     else
                     {
                         t_i_inc = (g_i_inc - g_i) / a_i;
-                        t_i = (l[i] - g_i * t_i - 0.5 * a_i * t_i * t_i) / g_i_inc;
+                        t_i = (l[i] - g_i * t_i_inc - 0.5 * a_i * t_i_inc * t_i_inc) / g_i_inc;
 
                         t += t_i + t_i_inc;
                     }

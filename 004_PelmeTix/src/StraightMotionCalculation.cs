@@ -160,7 +160,7 @@ public class StraightMotionCalculation : ISingleModule
                         else
                         {
                             t_d = (w - v) / a_i;
-                            t_a = (l[i] - v * t_a - 0.5 * a_i * t_a * t_a) / w;
+                            t_a = (l[i] - v * t_d - 0.5 * a_i * t_d * t_d) / w;
                             t += t_a + t_d;
                         }
                     }

@@ -13,7 +13,7 @@ static partial class Program
             case "milling": return Milling(args);
             case "process-data": return ProcessData(args);
         }
-        Console.Error.WriteLine("usage: Host.exe statistics calc <nc-file> [<config-file>]\n       Host.exe milling add <material,...> <thickness,...> [<material> <thickness> <tool type> <tool name> <diameter>]\n       Host.exe process-data edit <db> [<table-ref>]\n       Host.exe process-data speed|angle <db> [<table-ref>] <process> <material> <thickness> <diameter> <elongate>\n       Host.exe process-data kerf|sigma <db> [<table-ref>] <process> <material> <thickness>\n       Host.exe process-data processes <db> [<table-ref>]\n       Host.exe process-data thickness <db> [<table-ref>] <process>");
+        Console.Error.WriteLine("usage: Host.exe statistics calc <nc-file> [<config-file>]\n       Host.exe statistics settings [<config-file>]\n       Host.exe statistics settings-third-party <module.dll>\n       Host.exe statistics calc-third-party <nc-file> <module.dll>\n       Host.exe milling add <material,...> <thickness,...> [<material> <thickness> <tool type> <tool name> <diameter>]\n       Host.exe process-data edit <db> [<table-ref>]\n       Host.exe process-data speed|angle <db> [<table-ref>] <process> <material> <thickness> <diameter> <elongate>\n       Host.exe process-data kerf|sigma <db> [<table-ref>] <process> <material> <thickness>\n       Host.exe process-data processes <db> [<table-ref>]\n       Host.exe process-data thickness <db> [<table-ref>] <process>");
         return 2;
     }
 
@@ -28,6 +28,9 @@ static partial class Program
         switch (args[1])
         {
             case "calc": Console.WriteLine(library.Calculations(File.ReadAllText(args[2]), ReadOrEmpty(args, 3))); return 0;
+            case "settings": Console.WriteLine(library.Settings(ReadOrEmpty(args, 2))); return 0;
+            case "settings-third-party": Console.WriteLine(library.SettingsThirdParty(args[2])); return 0;
+            case "calc-third-party": Console.WriteLine(library.CalculationsThirdParty(File.ReadAllText(args[2]), args[3])); return 0;
         }
         return 2;
     }

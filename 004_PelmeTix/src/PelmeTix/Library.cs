@@ -115,7 +115,7 @@ namespace PelmeTix
 
 			try
 			{
-				using(StreamReader SettingsReader = new StreamReader(DataFolder + "Statistics.Production.xml"))
+				using(StreamReader SettingsReader = new StreamReader(Path.Combine(DataFolder, "Statistics.Production.xml")))
 				{
 					Settings = SettingsReader.ReadToEnd();
 					SettingsReader.Close();

@@ -140,9 +140,9 @@ namespace PelmeTix
 				return;
 			}
 			
-			string next = m_NextEdit.Text;
+			string next = m_LastComboBox.Text;
 			string relevance = "";
-			if (m_NextEdit.Text.Contains(" / "))
+			if (m_LastComboBox.Text.Contains(" / "))
 			{
 				// Splits at the first " / ": "A / B" gives next "A" and relevance "B".
 				next = m_LastComboBox.Text.Substring(0, m_LastComboBox.Text.IndexOf(" / "));

@@ -1,0 +1,106 @@
+using Xunit;
+
+// The rules Library.Calculations applies to each command. The #TIME module adds V[NONAME].THIS to
+// Time_Summary, so it shows which value a command saw.
+public class RulesTests
+{
+    static string Calc(string nc, string parameters, string procedures)
+    {
+        return new PelmeTix.Library().Calculations(nc, "<Configuration><Parameters>" + parameters + "</Parameters><Procedures>"
+            + procedures.Replace("<Script/>", "<Script function=\"_#TIME : Statistics.Interface.IStatisticSingleModule\"/>")
+            + "</Procedures></Configuration>");
+    }
+
+    static string Noname(string keyword)
+    {
+        return "<Parameter><Type>Time</Type><Keyword>" + keyword + "</Keyword><Reference>V[NONAME].THIS</Reference></Parameter>";
+    }
+
+    static string Depend(string type, string value = null)
+    {
+        return "<Dependences><Dependence type=\"" + type + "\"" + (value == null ? "" : " value=\"" + value + "\"")
+            + "><Reference>V[NONAME].THIS</Reference></Dependence></Dependences>";
+    }
+
+    [Fact]
+    public void DependsUpdateKeepTheValueIgnoreRestoresItAssignSetsIt()
+    {
+        string result = Calc("SET T2\nADD\nONCE T7\nADD\nFIX\nADD\n", Noname("T"),
+            "<Procedure><Keyword>SET</Keyword>" + Depend("update") + "<Script/></Procedure>"
+            + "<Procedure><Keyword>ONCE</Keyword>" + Depend("ignore") + "<Script/></Procedure>"
+            + "<Procedure><Keyword>FIX</Keyword>" + Depend("assign", "4") + "<Script/></Procedure>"
+            + "<Procedure><Keyword>ADD</Keyword><Script/></Procedure>");
+
+        // 2 + 2, then 7 for ONCE only + 2, then 4 + 4
+        Assert.Contains("(Time_Summary 21.000)", result);
+    }
+
+    [Fact]
+    public void IdlePerAmountIsAddedOnEveryAmountthCallAndAmountZeroDisablesIt()
+    {
+        string result = Calc("P\nP\nP\nP\nP\nP\nP\nQ\nQ\n", "",
+            "<Procedure><Keyword>P</Keyword><Idle>1</Idle><IdlePerAmount><Idle>10</Idle><Amount>3</Amount></IdlePerAmount></Procedure>"
+            + "<Procedure><Keyword>Q</Keyword><Idle>1</Idle><IdlePerAmount><Idle>10</Idle><Amount>0</Amount></IdlePerAmount></Procedure>");
+
+        Assert.Contains("(Time_Summary 29.000)", result);
+    }
+
+    [Fact]
+    public void TriggerOfTheMostRecentEarlierCommandAddsItsTimes()
+    {
+        string result = Calc("B\nA\nB\nB\nA\nB\n", "",
+            "<Procedure><Keyword>A</Keyword></Procedure>"
+            + "<Procedure><Keyword>B</Keyword><Triggers><Trigger keyword=\"A\" idle=\"3\"><IdlePerAmount><Idle>10</Idle><Amount>2</Amount>"
+            + "</IdlePerAmount></Trigger><Trigger keyword=\"B\" idle=\"0\"/></Triggers></Procedure>");
+
+        // A before B twice: 3 + 3, and the second time the extra 10
+        Assert.Contains("(Time_Process_Changes 16.000)", result);
+    }
+
+    [Fact]
+    public void KeywordWithDotsPassesTheMiddleTextAndAnUnparsableValueKeepsThePreviousOne()
+    {
+        string result = Calc("WAIT(4)\nWAIT(X)\n", Noname("..."),
+            "<Procedure><Keyword>WAIT(...)</Keyword>" + Depend("update") + "<Script/></Procedure>");
+
+        Assert.Contains("(Time_Summary 8.000)", result);
+    }
+
+    [Fact]
+    public void ParameterFormsWithIndexAndSeparatorGiveTheValue()
+    {
+        string result = Calc("SET P12=5\nSET P3\nSET PX=9\n", Noname("P"),
+            "<Procedure><Keyword>SET</Keyword>" + Depend("update") + "<Script/></Procedure>");
+        string text = Calc("M11 T=AB CD\nM11 TXY\n", "<Parameter><Type>StringValue</Type><Keyword>T</Keyword><Reference>V[TEXT].THIS</Reference></Parameter>",
+            "<Procedure><Keyword>M11</Keyword><Dependences><Dependence type=\"update\"><Reference>V[TEXT].THIS</Reference></Dependence></Dependences>"
+            + "<Script function=\"_M11 : Statistics.Interface.IStatisticSingleModule\"/></Procedure>");
+
+        // "PX=9" has a letter before the separator, so "X=9" does not parse and 3 stays
+        Assert.Contains("(Time_Summary 11.000)", result);
+        // a string needs the separator: "TXY" is skipped and "AB CD" stays
+        Assert.Contains("(Number_Character 10)", text);
+    }
+
+    // Two moves of about 10 mm in one direction with acceleration 100 mm/s² and no deceleration:
+    // the first counts 0.1 s at full feed, the second adds the ramp from 0 to 44.7 mm/s, 0.447 s.
+    [Theory]
+    [InlineData("G01 X10 F6000\nG01 X20\n", "(Time_Traverse 0.547)")]
+    [InlineData("G02 I1.6 J0 F6000\nG02 I1.6 J0\n", "(Time_Traverse 0.549)")]
+    [InlineData("G03 I1.6 J0 F6000\nG03 I1.6 J0\n", "(Time_Traverse 0.549)")]
+    public void MotionWithAccelerationOnlyRampsUpThroughTheChain(string nc, string expected)
+    {
+        string motion = "<Dependences><Dependence type=\"update\"><Reference>V[X].THIS</Reference></Dependence>"
+            + "<Dependence type=\"update\"><Reference>V[Y].THIS</Reference></Dependence><Dependence type=\"ignore\"><Reference>V[I].THIS</Reference></Dependence>"
+            + "<Dependence type=\"ignore\"><Reference>V[J].THIS</Reference></Dependence><Dependence type=\"update\"><Reference>V[F].THIS</Reference></Dependence>"
+            + "<Dependence type=\"assign\" value=\"100\"><Reference>V[F].ACCELERATION</Reference></Dependence></Dependences>";
+        string parameters = "";
+        foreach (string axis in new[] { "X", "Y", "I", "J", "F" })
+            parameters += "<Parameter><Type>Length</Type><Keyword>" + axis + "</Keyword><Reference>V[" + axis + "].THIS</Reference></Parameter>";
+        parameters += "<Parameter><Type>LengthAcceleration</Type><Reference>V[F].ACCELERATION</Reference></Parameter>";
+        string procedures = "";
+        foreach (string g in new[] { "G01", "G02", "G03" })
+            procedures += "<Procedure><Keyword>" + g + "</Keyword>" + motion + "<Script function=\"_" + g + " : Statistics.Interface.IStatisticSingleModule\"/></Procedure>";
+
+        Assert.Contains(expected, Calc(nc, parameters, procedures));
+    }
+}
