@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using CalraTec;
 
 /// <summary>
 /// Item with two drop-down-list combo boxes side by side, each remembering a preceding text; fields

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Drawing;
 using System.Windows.Forms;
+using CalraTec;
 
 
 /// <summary>

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
+using CalraTec;
 
 /// <summary>
 /// Heading row: a single underlined label spanning the pane width, with no value field.

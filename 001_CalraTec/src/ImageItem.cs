@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
+using CalraTec;
 
 /// <summary>
 /// Row showing one centered picture across the pane width.

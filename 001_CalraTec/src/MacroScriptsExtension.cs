@@ -18,6 +18,12 @@ public class MacroScriptsExtension : IDisposable
         _points = null;
     }
 
+    public MacroScriptsExtension(SPoint[] points)
+    {
+        _numpoints = points.Length;
+        _points = points;
+    }
+
     public void GenerateVertexToXmlDoc(XmlDocument xml)
     {
         const double HORIZONTAL_VALUE = -200.0;
@@ -120,7 +126,7 @@ public class MacroScriptsExtension : IDisposable
     
     p.x = ((px2 - px) * c - (by - py) * s) /* Y axis is reverse */;
 	p.y = ((p2.x - p1.x) * s + (p2.y - p1.y) * c);
-	x_r = Math.Abs(Math.Cos(angle1));
+	x_r = Math.Cos(angle1);
 	p.x = (p1.x + p2.x) * 0.5 + p.x / width * r * x_r;
 	y_r = (p1.y + p2.y) * 0.5 + p.y / width * r * x_r;
 	p.y = y_r;

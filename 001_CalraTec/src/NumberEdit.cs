@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
+using CalraTec;
 
 /// <summary>
 /// Numeric text box. _current holds the value in the number format, the text box shows the string

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using CalraTec;
 
 
 /// <summary>
@@ -58,7 +59,7 @@ public class PropertyToShow
         return this;
     }
 }
-internal static class NativeMethods
+internal static partial class NativeMethods
 {
     public const uint GL_QUADS = 7;
     public const uint GL_POLYGON = 9;

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using MFCMIFC80;
+using CalraTec;
 
 public class ButtonList : Control, PropertyItem
 {
@@ -239,6 +240,28 @@ public class ButtonList : Control, PropertyItem
             _container.Visible = toggle;
         }
     }
+    /// <summary>
+    /// Lines the buttons up from the border, _interval apart, in a strip as wide as the pane and as
+    /// tall as the tallest button.
+    /// </summary>
+    public virtual void ResizeControls(object pane)
+    {
+        PropertyPane buffer = pane as PropertyPane;
+        if ((buffer != null) && !((_Category as Category).IsCollapsed()))
+        {
+            int x = _border, height = 0;
+            for (int i = 0; i < _Buttons.Count; ++i)
+            {
+                _Buttons[i].Location = new Point(x, 0);
+                x += _Buttons[i].Width + _interval;
+                height = Math.Max(height, _Buttons[i].Height);
+            }
+            _container.Location = new Point(0, buffer._Height);
+            _container.Size = new Size(buffer.ClientRectangle.Width, height);
+
+            buffer.IncreasePaneHeight(height + _interval);
+        }
+    }
 
     public void SelectButton(ButtonNoWrap button)
     {
@@ -344,6 +367,41 @@ public class CaptionItem : Control, PropertyItem
         set
         {
             _tooltipField = value;
+        }
+    }
+
+    /// <summary>
+    /// The caption is a flat button across the pane; clicking it collapses or expands the category.
+    /// </summary>
+    public CaptionItem(int id, string name)
+    {
+        _disabled = false;
+        _height = DpiService.DpiScaledValue(23);
+        _interval = DpiService.DpiScaledValue(2);
+        try
+        {
+            _id = id;
+
+            ButtonNoWrap button = new ButtonNoWrap();
+            button.Visible = true;
+            button.TabStop = true;
+            button.FlatStyle = FlatStyle.Flat;
+            button.TextAlign = ContentAlignment.MiddleLeft;
+            button.ImageAlign = ContentAlignment.MiddleLeft;
+            button.TextImageRelation = TextImageRelation.ImageBeforeText;
+            button.Font = new Font(button.Font, FontStyle.Bold);
+            button.Text = name;
+            button.Tag = this;
+            button.Click += _ItemEventHandler.Click_CaptionItem;
+            button.KeyUp += _EventHandler.KeyUp_PropertyItem;
+            button.KeyDown += _EventHandler.KeyDown_PropertyItem;
+            _buttonField = button;
+            _buttonField.Size = new Size(0, _height);
+        }
+        catch
+        {
+            base.Dispose(true);
+            throw;
         }
     }
 

@@ -4,6 +4,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using CalraTec;
 
 
 /// <summary>
@@ -189,7 +190,7 @@ public class RadioList : Control , PropertyItem
 		if( !recreated ){
 			// 項目数が同じでも、ラベルが違えば新規作成
 			for(int i=0; i<_valueFields.Length; i++) {
-				if( _valueFields[i].ToString()!=item._valueFields[i].ToString() ){
+				if( _valueFields[i].Text!=item._valueFields[i].Text ){
 					recreated = true;
 					break;
 				}

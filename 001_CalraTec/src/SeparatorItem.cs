@@ -3,6 +3,7 @@
 /////////////////////////////////////////////////////////////////////////////
 using System;
 using System.Windows.Forms;
+using CalraTec;
 
 /// <summary>
 /// A blank spacer that adds only vertical space to the pane and has no controls and no label width.

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using CalraTec;
 
 /// <summary>
 /// One settings row: caption, optional icon and a value editor. ResizeControls lays them out across

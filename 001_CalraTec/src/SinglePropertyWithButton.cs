@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using CalraTec;
 
 /// <summary>
 /// A row with an action button placed at the start of the value column, before the editor.

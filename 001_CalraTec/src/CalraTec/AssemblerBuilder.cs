@@ -728,7 +728,7 @@ namespace CalraTec
             { Int32 index = category.SearchForItemIndex(this._ID);
                 if (index >= 0)
                 { if (this.GetType().ToString() == category._Items[index].ToString())
-                    { ((category._Items[index] as ButtonItem).op_Assign(this));
+                    { (category._Items[index] as ButtonItem).op_Assign(this);
                       return category._Items[index]; } } }
             return null;
         }
