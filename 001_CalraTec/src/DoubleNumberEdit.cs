@@ -227,9 +227,8 @@ public class DoubleNumberEdit : DoublePropertyWithButton
 			int index = category.SearchForItemIndex( _ID );
 			if ( index < 0 ) return null;
 			
-			// The comparison uses ToString of the entry. This only matches when that returns the
-			// type name, which is the default for object.
-			if ( this.GetType().ToString() != category._Items[index].ToString() ) return null;
+			// Only an entry of this same type is refreshed.
+			if ( this.GetType() != category._Items[index].GetType() ) return null;
 			
 			(category._Items[index] as DoubleNumberEdit).op_Assign(this);
 			

@@ -182,7 +182,7 @@ public class DoubleNumberView : DoublePropertyWithButton
 			int index = category.SearchForItemIndex( _ID );
 			if ( index < 0 ) return null;
 			
-			if ( this.GetType().ToString() != category._Items[index].ToString() ) return null;
+			if ( this.GetType() != category._Items[index].GetType() ) return null;
 			
 			(category._Items[index] as DoubleNumberView).op_Assign(this);
 			

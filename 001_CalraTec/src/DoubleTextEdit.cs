@@ -160,9 +160,8 @@ public class DoubleTextEdit : DoublePropertyWithButton
       int index = item.SearchForItemIndex(_ID);
       if (index < 0) // should not occur
         return null;
-      // ToString on the stored item gives its type name unless overridden, so this guards the cast
-      // below.
-      if (GetType().ToString() != item._Items[index].ToString()) // should not occur
+      // Comparing the types guards the cast below.
+      if (GetType() != item._Items[index].GetType()) // should not occur
         return null;
 
       (item._Items[index] as DoubleTextEdit).op_Assign(this);

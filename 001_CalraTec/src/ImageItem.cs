@@ -149,7 +149,7 @@ public class ImageItem : Control, PropertyItem
             if (index < 0)          return null;
 
             // compare the same type
-            if (GetType().ToString() != category._Items[index].ToString())  return null;
+            if (GetType() != category._Items[index].GetType())  return null;
 
             // refresh the item and done
             item                = category._Items[index] as PropertyItem;

@@ -171,7 +171,7 @@ public class NumberView : SinglePropertyWithButton
 			int index = category.SearchForItemIndex( _ID );
 			if ( index < 0 ) return null;
 			
-			if ( this.GetType().ToString() != category._Items[index].ToString() ) return null;
+			if ( this.GetType() != category._Items[index].GetType() ) return null;
 			
 			(category._Items[index] as NumberView).op_Assign(this);
 			

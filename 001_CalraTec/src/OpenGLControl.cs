@@ -345,7 +345,7 @@ public class OpenGLItem : Control, PropertyItem
             int index = category1.SearchForItemIndex(this._ID);
             if (index < 0)
                 return (PropertyItem)null;
-            if (((object)this).GetType().ToString() != category1._Items[index].ToString())
+            if (((object)this).GetType() != category1._Items[index].GetType())
                 return (PropertyItem)null;
             ((OpenGLItem)(category1._Items[index] as OpenGLItem)).op_Assign(this);
             return category1._Items[index];
@@ -695,7 +695,7 @@ public class RadioBool : Control, PropertyItem
         int index = category.SearchForItemIndex(this._ID);
         if (index < 0)
             return (PropertyItem)null;
-        if (((object)this).GetType().ToString() != category._Items[index].ToString())
+        if (((object)this).GetType() != category._Items[index].GetType())
             return (PropertyItem)null;
         ((RadioBool)(category._Items[index] as RadioBool)).op_Assign(this);
         return category._Items[index];

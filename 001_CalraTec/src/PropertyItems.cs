@@ -196,7 +196,7 @@ public class ButtonList : Control, PropertyItem
 
     /// <summary>
     /// Finds the entry with the same id in the category and copies this entry's state into it. The
-    /// copy happens only when the stored entry's ToString matches this type's full name. It returns
+    /// copy happens only when the stored entry is of this entry's type. It returns
     /// the stored entry, or null when the category, id or type does not match.
     /// </summary>
     public virtual PropertyItem RefreshInCategory(object @object)
@@ -208,7 +208,7 @@ public class ButtonList : Control, PropertyItem
         int i = category.SearchForItemIndex(_ID);
         if (i < 0) return null;
 
-        if (this.GetType().ToString() != category._Items[i].ToString())
+        if (this.GetType() != category._Items[i].GetType())
             return null;
 
         (category._Items[i] as ButtonList).op_Assign(this);
@@ -426,7 +426,7 @@ public class CaptionItem : Control, PropertyItem
         int i = category.SearchForItemIndex(_ID);
         if (i < 0) return null;
 
-        if (this.GetType().ToString() != category._Items[i].ToString())
+        if (this.GetType() != category._Items[i].GetType())
             return null;
 
         (category._Items[i] as CaptionItem).op_Assign(this);
@@ -569,7 +569,7 @@ public class CheckItem : SingleProperty
         int i = category.SearchForItemIndex(_ID);
         if (i < 0) return null;
 
-        if (this.GetType().ToString() != category._Items[i].ToString())
+        if (this.GetType() != category._Items[i].GetType())
             return null;
 
         (category._Items[i] as CheckItem).op_Assign(this);
@@ -760,7 +760,7 @@ public class ComboList : SingleProperty
         int i = category.SearchForItemIndex(_ID);
         if (i < 0) return null;
 
-        if (this.GetType().ToString() != category._Items[i].ToString())
+        if (this.GetType() != category._Items[i].GetType())
             return null;
 
         (category._Items[i] as ComboList).op_Assign(this);

@@ -240,7 +240,7 @@ public class RadioList : Control , PropertyItem
 		}
 		// Only an item whose type name matches this one is updated; otherwise null is returned and
 		// nothing is changed.
-		if( this.GetType().ToString() != category._Items[i].ToString() ){
+		if( this.GetType() != category._Items[i].GetType() ){
 			return null;
 		}
 		((RadioList)category._Items[i] as RadioList).op_Assign(this);

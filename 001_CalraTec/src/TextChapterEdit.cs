@@ -128,7 +128,7 @@ public class TextChapterEdit : SinglePropertyWithButton
       if (index < 0) // should not occur
         return null;
       // Guards the cast below; a type mismatch returns null and nothing is copied.
-      if (GetType().ToString() != item._Items[index].ToString()) // should not occur
+      if (GetType() != item._Items[index].GetType()) // should not occur
         return null;
 
       (item._Items[index] as TextChapterEdit).op_Assign(this);

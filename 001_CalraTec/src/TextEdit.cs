@@ -117,7 +117,7 @@ public class TextEdit : SinglePropertyWithButton
 		if( i < 0 ){
 			return null;
 		}
-		if( this.GetType().ToString() != category._Items[i].ToString() ){
+		if( this.GetType() != category._Items[i].GetType() ){
 			return null;
 		}
 		((TextEdit)category._Items[i] as TextEdit).op_Assign(this);

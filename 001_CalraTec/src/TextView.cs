@@ -125,7 +125,7 @@ public class TextView : SinglePropertyWithButton
       int index = item.SearchForItemIndex(_ID);
       if (index < 0) // should not occur
         return null;
-      if (GetType().ToString() != item._Items[index].ToString()) // should not occur
+      if (GetType() != item._Items[index].GetType()) // should not occur
         return null;
 
       (item._Items[index] as TextView).op_Assign(this);

@@ -727,7 +727,7 @@ namespace CalraTec
             if (category != null)
             { Int32 index = category.SearchForItemIndex(this._ID);
                 if (index >= 0)
-                { if (this.GetType().ToString() == category._Items[index].ToString())
+                { if (this.GetType() == category._Items[index].GetType())
                     { (category._Items[index] as ButtonItem).op_Assign(this);
                       return category._Items[index]; } } }
             return null;
