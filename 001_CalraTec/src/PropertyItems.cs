@@ -159,7 +159,7 @@ public class ButtonList : Control, PropertyItem
     /// Copies state from an older list into this one, which is the refreshed entry. When the button
     /// counts match, size, location, image and id are copied button by button, and the old
     /// selection is reselected. When the counts differ, this list takes over the other list's whole
-    /// container, and its buttons still carry the other list as their Tag.
+    /// container with its selection, and its buttons then carry this list as their Tag.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
     public ButtonList op_Assign(ButtonList item)
@@ -185,7 +185,12 @@ public class ButtonList : Control, PropertyItem
             _ItemPrecedingID = item._preceding;
         }
         else
+        {
             _container = item._container;
+            foreach (Control button in _container.Controls)
+                button.Tag = this;
+            _ItemPrecedingID = item._preceding;
+        }
 
         // The Tag is reset in both branches, so the container always points at this list after the
         // assignment.

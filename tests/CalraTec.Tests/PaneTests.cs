@@ -212,4 +212,22 @@ public class PaneTests
         Assert.Equal(new[] { "c", "d" }, labels.Select(b => b.Text));
         Assert.Equal(0, radio.ItemIndex);
     }
+
+    [Fact]
+    public void RefreshingAButtonListWithOtherButtonsKeepsReportingTheStoredList()
+    {
+        var buttons = new ButtonList(6, new[] { new ButtonListItemInfo(1, new Bitmap(16, 16)), new ButtonListItemInfo(2, new Bitmap(16, 16)) }, 1);
+        var pane = Pane(400, buttons);
+        var category = (Category)buttons._Category;
+        int nitems = category.GetItemsCount(), nctrls = category._ControlList.Count;
+        Assert.Same(buttons, category.AddItem(new ButtonList(6, new[] { new ButtonListItemInfo(1, new Bitmap(16, 16)),
+            new ButtonListItemInfo(2, new Bitmap(16, 16)), new ButtonListItemInfo(3, new Bitmap(16, 16)) }, 2)));
+        category.RemoveAllUnusedItems(nitems, nctrls);
+        pane.UpdatePane();
+        var changes = Changes(pane);
+        using (Show(pane))
+            ((Button)pane.Controls.OfType<Panel>().Single(c => c.Tag == buttons).Controls[0]).PerformClick();
+        Assert.Equal(new PropertyItem[] { buttons }, changes);
+        Assert.Equal(1, buttons._ItemPrecedingID);
+    }
 }
