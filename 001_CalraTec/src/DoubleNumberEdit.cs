@@ -335,12 +335,11 @@ public class DoubleNumberEdit : DoublePropertyWithButton
 		
 		if ( tmp == null ) return 0;
 		
-		int result = 0;
-		// If parsing fails, the result is 0. A string holding a fraction such as "2.5" also fails
-		// to parse as an int here and gives 0.
-		int.TryParse( tmp, NumberStyles.Any, CultureInfo.InvariantCulture, out result );
+		double result = 0;
+		// If parsing fails, the result is 0. A fraction such as "2.5" is cut to its whole part, 2.
+		double.TryParse( tmp, NumberStyles.Any, CultureInfo.InvariantCulture, out result );
 		
-		return result;
+		return (int)result;
 	}
 
 

@@ -284,10 +284,10 @@ public class DoubleNumberView : DoublePropertyWithButton
 		
 		if ( tmp == null ) return 0;
 		
-		int result = 0;
-		int.TryParse( tmp, NumberStyles.Any, CultureInfo.InvariantCulture, out result );
+		double result = 0;
+		double.TryParse( tmp, NumberStyles.Any, CultureInfo.InvariantCulture, out result );
 		
-		return result;
+		return (int)result;
 	}
 
 

@@ -245,10 +245,10 @@ public class NumberEdit : SinglePropertyWithButton
         {
             if (_current == null)       return 0;
 
-            int     _return     = 0;
+            double  _return     = 0;
             // Text that cannot be parsed yields 0, the same as a null value.
-            Int32.TryParse(_current, NumberStyles.Any, CultureInfo.InvariantCulture, out _return);
-            return _return;
+            Double.TryParse(_current, NumberStyles.Any, CultureInfo.InvariantCulture, out _return);
+            return (int)_return;
         }
     }
 

@@ -255,10 +255,10 @@ public class NumberView : SinglePropertyWithButton
 		// parse.
 		get
 		{
-			int result = 0;
-			int.TryParse( _valueField.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out result );
+			double result = 0;
+			double.TryParse( _valueField.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out result );
 			
-			return result;
+			return (int)result;
 		}
 		
 		set

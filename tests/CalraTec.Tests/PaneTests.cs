@@ -230,4 +230,13 @@ public class PaneTests
         Assert.Equal(new PropertyItem[] { buttons }, changes);
         Assert.Equal(1, buttons._ItemPrecedingID);
     }
+
+    [Fact]
+    public void IntegerGettersGiveTheWholePartOfAFractionalValue()
+    {
+        Assert.Equal(2, new NumberEdit(1, "Number", 2.5, "0.###", "0.00").ItemInteger);
+        Assert.Equal(2, new NumberView(2, "Number", 2.5, "0.###", "0.00").ItemInteger);
+        Assert.Equal(new[] { 2, 4 }, new[] { new DoubleNumberEdit(3, "Numbers", 2.5, 4.75, "0.###", "0.00").get_ItemInteger(1),
+            new DoubleNumberView(4, "Numbers", 1, 4.75, "0.###", "0.00").get_ItemInteger(2) });
+    }
 }
