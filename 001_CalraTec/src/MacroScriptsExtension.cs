@@ -187,17 +187,18 @@ public XPathNodeIterator GetCuttingElementIterator(double length)
                         point.SetAttribute("bulge", _points[i].bulge.ToString());
                         scriptRoot.AppendChild(point);
                         LengthBuf = lbuf;
-                        // After the last segment is fully used, its end vertex is added with bulge
-                        // 0.
-                        if (i == _numpoints - 2)
-                        {
-                            point = xmlDoc.CreateElement("Vertex");
-                            point.SetAttribute("x", _points[i + 1].x.ToString());
-                            point.SetAttribute("y", _points[i + 1].y.ToString());
-                            point.SetAttribute("bulge", 0.0.ToString());
-                            scriptRoot.AppendChild(point);
-                        }
                     }
+                }
+                // Once a segment is added, the end vertex of the last segment, or of the one that
+                // reaches the length exactly, is added with bulge 0, even when the last segment
+                // has zero length.
+                if (LengthBuf > 0 && (i == _numpoints - 2 || LengthBuf >= length))
+                {
+                    point = xmlDoc.CreateElement("Vertex");
+                    point.SetAttribute("x", _points[i + 1].x.ToString());
+                    point.SetAttribute("y", _points[i + 1].y.ToString());
+                    point.SetAttribute("bulge", 0.0.ToString());
+                    scriptRoot.AppendChild(point);
                 }
                 i++;
             }

@@ -32,6 +32,14 @@ public class MacroTests
         Assert.Empty(Cut(0, points));
     }
 
+    [Fact]
+    public void CutKeepsTheEndOfTheLastSegmentUsed()
+    {
+        // The length ends exactly at the inner vertex; a repeated last vertex is a zero-length last segment.
+        Assert.Equal(new[] { new[] { 0.0, 0, 0 }, new[] { 10.0, 0, 0 } }, Cut(10, new SPoint(0, 0, 0), new SPoint(10, 0, 0), new SPoint(10, 10, 0)));
+        Assert.Equal(new[] { new[] { 0.0, 0, 0 }, new[] { 10.0, 0, 0 } }, Cut(100, new SPoint(0, 0, 0), new SPoint(10, 0, 0), new SPoint(10, 0, 0)));
+    }
+
     [Theory]
     [InlineData(0, 0)]
     [InlineData(2, 2)]
