@@ -193,7 +193,7 @@ internal partial class Module1
     internal static unsafe Control GetSiteControl(Microsoft.VisualC.MFC.CWinFormsControlSite* site)
     {
         xm* eventsHelper = (xm*)((byte*)site + 244);
-        Control control = GetEventsHelper(eventsHelper).m_pControl;
+        Control control = EventsHelperValue(eventsHelper) == null ? null : GetEventsHelper(eventsHelper).m_pControl;
         if (EventsHelperValue(eventsHelper) == null || control == null)
         {
             AfxThrowInvalidArgException();

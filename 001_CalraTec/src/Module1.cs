@@ -244,7 +244,7 @@ internal unsafe partial class Module1
 
     internal static Mathematica.Vector2* ikk(Mathematica.CircleArc* a)
     {
-        return (Mathematica.Vector2*)((byte*)a - 48);
+        return (Mathematica.Vector2*)((byte*)a + 72);
     }
 
     internal static Mathematica.Vector2* ikl(Mathematica.CircleArc* a)
