@@ -566,7 +566,9 @@ public class RadioBool : Control, PropertyItem
                 ((Control)label1).Text = str;
             }
             this._nameField = label1;
-            SizeF sizeF = ((Label)this._nameField).CreateGraphics().MeasureString(((Control)this._nameField).Text, ((Control)this._nameField).Font);
+            SizeF sizeF;
+            using (Graphics graphics = ((Label)this._nameField).CreateGraphics())
+                sizeF = graphics.MeasureString(((Control)this._nameField).Text, ((Control)this._nameField).Font);
             Padding padding = ((Label)this._nameField).Margin;
             // The measured text width plus the label's left and right margins plus one pixel is
             // the width the name needs before it has to be shortened.
@@ -787,7 +789,8 @@ public class RadioBool : Control, PropertyItem
                 int left = margin.Left;
                 int right = margin.Right;
                 int num8 = clientRectangle.Width - left - right;
-                ((Control)this._nameField).Text = PropertyPane.PerformString(this._nameFieldText, num8, ((Control)this._nameField).CreateGraphics(), ((Control)this._nameField).Font);
+                using (Graphics graphics = ((Control)this._nameField).CreateGraphics())
+                    ((Control)this._nameField).Text = PropertyPane.PerformString(this._nameFieldText, num8, graphics, ((Control)this._nameField).Font);
                 if (((Control)this._nameField).Text != this._nameFieldText)
                     this._tooltipField.SetToolTip((Control)this._nameField, this._nameFieldText.TrimEnd(':'));
             }

@@ -100,9 +100,10 @@ public class RadioList : Control , PropertyItem
 			}
 			// Measured once from the full text so later shortening never changes the width
 			// reported to the pane.
-			_nameFieldWidthCalculated = (int)(
-				_nameField.CreateGraphics().MeasureString(_nameField.Text, _nameField.Font).Width 
-				+_nameField.Margin.Left + _nameField.Margin.Right) + 1;
+			using( Graphics g = _nameField.CreateGraphics() )
+				_nameFieldWidthCalculated = (int)(
+					g.MeasureString(_nameField.Text, _nameField.Font).Width 
+					+_nameField.Margin.Left + _nameField.Margin.Right) + 1;
 
 			_imageField = new Label();
 			_imageField.Visible = false;
@@ -170,6 +171,15 @@ public class RadioList : Control , PropertyItem
 			Dispose(true);					// ダメならリソース解放
 			throw;
 		}
+	}
+
+	// The tooltip made by ResizeControls goes with the item.
+	protected override void Dispose(bool disposing)
+	{
+		if( disposing && _tooltipField != null ){
+			_tooltipField.Dispose();
+		}
+		base.Dispose(disposing);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -348,7 +358,8 @@ public class RadioList : Control , PropertyItem
 					{
 						Rectangle dimr = _nameField.ClientRectangle;
 						int titleWidth = dimr.Width - _nameField.Margin.Left;
-						_nameField.Text = PropertyPane.PerformString(_nameFieldText, titleWidth-_nameField.Margin.Right, _nameField.CreateGraphics(), _nameField.Font);
+						using( Graphics g = _nameField.CreateGraphics() )
+							_nameField.Text = PropertyPane.PerformString(_nameFieldText, titleWidth-_nameField.Margin.Right, g, _nameField.Font);
 						if( _nameField.Text != _nameFieldText ){
 							// The tooltip shows the full name without its trailing colon.
 							_tooltipField.SetToolTip(_nameField, _nameFieldText.TrimEnd(new char[]{':'}));

@@ -99,8 +99,8 @@ public class SingleProperty: Control, PropertyItem
 
       // The second copy keeps only name, size and style, so no other attributes carry over from
       // the inherited font.
-      _nameField.Font = new System.Drawing.Font(_nameField.Font, System.Drawing.FontStyle.Regular);
-      _nameField.Font = new System.Drawing.Font(_nameField.Font.Name, _nameField.Font.Size, _nameField.Font.Style);
+      using (Font regular = new System.Drawing.Font(_nameField.Font, System.Drawing.FontStyle.Regular))
+        _nameField.Font = new System.Drawing.Font(regular.Name, regular.Size, regular.Style);
 
       if (name != null)
       {
@@ -116,7 +116,9 @@ public class SingleProperty: Control, PropertyItem
       }
 
       // The measurement happens before any layout. It uses the full text, not the shortened one.
-      float width_name  = _nameField.CreateGraphics().MeasureString(_nameField.Text, _nameField.Font).Width;
+      float width_name;
+      using (Graphics g = _nameField.CreateGraphics())
+        width_name  = g.MeasureString(_nameField.Text, _nameField.Font).Width;
       var width1 = _nameField.Margin.Left + width_name;
 
       // The +1 makes up for the float width being truncated to int.
@@ -230,7 +232,8 @@ public class SingleProperty: Control, PropertyItem
 
            // Shortens the caption to the label's inner width. If it was cut, the full caption
            // without its colon becomes the tooltip.
-           _nameField.Text = PropertyPane.PerformString(_nameFieldText, w - _nameField.Margin.Right, _nameField.CreateGraphics(), _nameField.Font);
+           using (Graphics g = _nameField.CreateGraphics())
+             _nameField.Text = PropertyPane.PerformString(_nameFieldText, w - _nameField.Margin.Right, g, _nameField.Font);
            if (_nameField.Text != _nameFieldText)
               _tooltipField.SetToolTip(_nameField, _nameFieldText.TrimEnd(new char[] {':'}));
         }

@@ -117,7 +117,8 @@ public class SinglePropertyWithButton: SingleProperty
         
            int w = _nameField.ClientRectangle.Width - _nameField.Margin.Left;
 
-           _nameField.Text = PropertyPane.PerformString(_nameFieldText, w - _nameField.Margin.Right, _nameField.CreateGraphics(), _nameField.Font);
+           using (Graphics g = _nameField.CreateGraphics())
+             _nameField.Text = PropertyPane.PerformString(_nameFieldText, w - _nameField.Margin.Right, g, _nameField.Font);
            if (_nameField.Text != _nameFieldText)
               _tooltipField.SetToolTip(_nameField, _nameFieldText.TrimEnd(new char[] {':'}));
         }
@@ -156,7 +157,7 @@ public class SinglePropertyWithButton: SingleProperty
 
         // The editor is shown only if the column has room beyond the threshold. Otherwise it is
         // hidden with zero width.
-        if (w2 > (_button_height + _button_margin + 2))
+        if (w2 > (_button_width + _button_margin + 2))
         {
           (_valueField.Visible) = (((Category)_Category).IsCollapsed()) ? false : true;
           // The editor sits right of the button and its gap. At 96 DPI, w2=298 gives an editor

@@ -112,8 +112,9 @@ namespace CalraTec
                 }
                 // The needed width is the measured text width plus the label's left and right
                 // margins, plus 1 so that truncation to an integer never cuts off the text.
-                System.Drawing.SizeF expectedSize = this._nameField.CreateGraphics().MeasureString
-                                                    (this._nameField.Text, this._nameField.Font);
+                System.Drawing.SizeF expectedSize;
+                using (System.Drawing.Graphics g = this._nameField.CreateGraphics())
+                    expectedSize = g.MeasureString(this._nameField.Text, this._nameField.Font);
                 Single nameFieldWidthCalculated = expectedSize.Width + this._nameField.Margin.Left;
                 this._nameFieldWidthCalculated = (Int32)(this._nameField.Margin.Right + nameFieldWidthCalculated) + 1;
                 // The label starts at zero size; ResizeControls sets the real width.
@@ -218,9 +219,11 @@ namespace CalraTec
                         this._nameField.Size = new System.Drawing.Size(fieldSize1 - adjFieldSize, this._nameField.Size.Height); // 이런 특수한 경우 제외하고는 원본 폭을 유지하도록
                         this._nameField.Location = new System.Drawing.Point(_margin + adjFieldSize, this._nameField.Location.Y); 
                         // 이름 필드는 좌우 마진을 지킨 영역 안에 딱 들어가도록
-                        String nowText = PropertyPane.PerformString (_nameFieldText,
+                        String nowText;
+                        using (System.Drawing.Graphics g = this._nameField.CreateGraphics ())
+                            nowText = PropertyPane.PerformString (_nameFieldText,
                                                                     this._nameField.ClientRectangle.Width - this._nameField.Margin.Left - this._nameField.Margin.Right,
-                                                                    this._nameField.CreateGraphics (), this._nameField.Font);
+                                                                    g, this._nameField.Font);
                         this._nameField.Text = nowText;
                         if (this._nameField.Text != _nameFieldText)
                         {
@@ -389,9 +392,11 @@ namespace CalraTec
                         this._nameField.Size = new System.Drawing.Size(fieldSize1 - adjFieldSize, this._nameField.Size.Height); // 이런 특수한 경우 제외하고는 원본 폭을 유지하도록
                         this._nameField.Location = new System.Drawing.Point(_margin + adjFieldSize, this._nameField.Location.Y);
                         // 이름 필드는 좌우 마진을 지킨 영역 안에 딱 들어가도록
-                        String nowText = PropertyPane.PerformString (_nameFieldText,
+                        String nowText;
+                        using (System.Drawing.Graphics g = this._nameField.CreateGraphics ())
+                            nowText = PropertyPane.PerformString (_nameFieldText,
                                                                     this._nameField.ClientRectangle.Width - this._nameField.Margin.Left - this._nameField.Margin.Right,
-                                                                    this._nameField.CreateGraphics (), this._nameField.Font);
+                                                                    g, this._nameField.Font);
                         this._nameField.Text = nowText;
                         if (this._nameField.Text != _nameFieldText)
                         {
