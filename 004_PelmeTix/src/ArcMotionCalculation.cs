@@ -45,8 +45,8 @@ public class ArcMotionCalculation : ISingleModule
         // for a > 0
         if (a > 0.001)
         {
-            // Forward pass: each next entry speed is capped by acceleration a over l[i], stopping
-            // at the first entry that already meets the cap.
+            // Forward pass: each next entry speed is capped by acceleration a over l[i]; an entry
+            // that already meets the cap is kept and the pass goes on.
             for (int i = 0; i <= count - 2; i++)
             {
                 if (g[i + 1] > Math.Sqrt(g[i] * g[i] + 2.0 * l[i] * a))
@@ -55,7 +55,7 @@ public class ArcMotionCalculation : ISingleModule
                 }
                 else
                 {
-                    break;
+                    continue;
                 }
             }
         }
@@ -73,7 +73,7 @@ public class ArcMotionCalculation : ISingleModule
                 }
                 else
                 {
-                    break;
+                    continue;
                 }
             }
         }
@@ -96,7 +96,7 @@ public class ArcMotionCalculation : ISingleModule
 
     protected double CalculateTimeForDoubleArrays(double[] l, double[] f, double[] g, int count, double a, double d)
     {
-        // g is changed in place, so the later call sees the speeds the earlier call capped.
+        // g is changed in place, so SingleCalculation hands the first of its two calls a copy.
         UpdateDoubleArrays(l, f, g, count, a, d);
 
         double t = 0.0;
@@ -143,7 +143,7 @@ public class ArcMotionCalculation : ISingleModule
                         }
                         else
                         {
-                            t_d = (v - w) / d_i;
+                            t_d = (w - v) / d_i;
                             t_a = (l[i] - (w * t_d) + 0.5 * d_i * t_d * t_d) / v;
                             t += t_a + t_d;
                         }
@@ -169,7 +169,7 @@ public class ArcMotionCalculation : ISingleModule
                         double ca = a_i * (d_i - a_i);
                         double cb = v * (d_i - a_i) * 2.0;
                         double cc = w * w - v * v - 2.0 * l[i] * d_i;
-                        double cd = Math.Max(Math.Abs(cb * cb - 4.0 * ca * cc), 0.0);
+                        double cd = Math.Max(cb * cb - 4.0 * ca * cc, 0.0);
 
                         t_a = Math.Max(0.5 * (-cb + Math.Sqrt(cd)) / ca, 0.5 * (-cb - Math.Sqrt(cd)) / ca);
                         t_a = Math.Max(t_a, 0.0);
@@ -402,7 +402,7 @@ public class ArcMotionCalculation : ISingleModule
         if (process_type == "cutting") eValues["Length_Cutting"] = l + ((o_length == null) ? 0.0 : (double)o_length);
 
         //compute the time difference
-        double t_dec = -CalculateTimeForDoubleArrays(length_array, feedrate_array, factor_array, length_array.Length - 1, ai, di);
+        double t_dec = -CalculateTimeForDoubleArrays(length_array, feedrate_array, (double[])factor_array.Clone(), length_array.Length - 1, ai, di);
         double t_acc = CalculateTimeForDoubleArrays(length_array, feedrate_array, factor_array, length_array.Length, ai, di);
 
         //add the accumulated time of this process

@@ -37,15 +37,15 @@ public class ArcTimeModule : ISingleModule
         {
             for (int i = 0; i <= count - 2; ++i)
             {
-                // Forward pass: the speed at i+1 is at most sqrt(g[i]^2 + 2·l[i]·a). The pass
-                // stops at the first segment that needs no cap.
+                // Forward pass: the speed at i+1 is at most sqrt(g[i]^2 + 2·l[i]·a). A segment
+                // that needs no cap is passed over.
                 if (g[i + 1] > Math.Sqrt(g[i] * g[i] + 2.0 * l[i] * a))
                 {
                     g[i + 1] = Math.Sqrt(g[i] * g[i] + 2.0 * l[i] * a);
                 }
                 else
                 {
-                    break;
+                    continue;
                 }
             }
         }
@@ -62,7 +62,7 @@ public class ArcTimeModule : ISingleModule
                 }
                 else
                 {
-                    break;
+                    continue;
                 }
             }
         }
@@ -122,7 +122,7 @@ public class ArcTimeModule : ISingleModule
                     }
                     else
                     {
-                        t_i_inc = (g_i - g_i_inc) / a_i_inc;
+                        t_i_inc = (g_i_inc - g_i) / a_i_inc;
                         t_i = (l[i] - g_i_inc * t_i_inc + 0.5 * a_i_inc * t_i_inc * t_i_inc) / g_i;
 
                         t += t_i + t_i_inc;
@@ -152,7 +152,7 @@ public class ArcTimeModule : ISingleModule
                     double bs_ = g_i * (a_i_inc - a_i) * 2.0;
                     double cs_ = g_i_inc * g_i_inc - g_i * g_i - 2 * l[i] * a_i_inc;
 
-                    double ws_ = Math.Max(Math.Abs(bs_ * bs_ - 4.0 * as_ * cs_), 0.0);
+                    double ws_ = Math.Max(bs_ * bs_ - 4.0 * as_ * cs_, 0.0);
 
                     t_i = Math.Max(0.5 * (-bs_ + Math.Sqrt(ws_)) / as_, 0.5 * (-bs_ - Math.Sqrt(ws_)) / as_);
                     t_i = Math.Max(t_i, 0.0);
@@ -383,7 +383,7 @@ public class ArcTimeModule : ISingleModule
 
         // The time of the sequence without this arc is subtracted from the time with it, so only
         // the added part is counted. That part includes the effect on earlier speed caps.
-        double t_Acc = -CalculateTimeForDoubleArrays(lengths, velos, factors, lengths.Length - 1, a, b);
+        double t_Acc = -CalculateTimeForDoubleArrays(lengths, velos, (double[])factors.Clone(), lengths.Length - 1, a, b);
         double t_Dec = CalculateTimeForDoubleArrays(lengths, velos, factors, lengths.Length, a, b);
 
         string t = "Time_Traverse";

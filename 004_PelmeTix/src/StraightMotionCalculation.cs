@@ -46,8 +46,8 @@ public class StraightMotionCalculation : ISingleModule
         if (a > 0.001)
         {
             // Forward pass: each next entry speed is capped at what acceleration a allows over
-            // l[i] from the speed before it, and the pass stops at the first entry that already
-            // meets the cap.
+            // l[i] from the speed before it; an entry that already meets the cap is kept and the
+            // pass goes on.
             for (int i = 0; i <= count - 2; i++)
             {
                 if (g[i + 1] > Math.Sqrt(g[i] * g[i] + 2.0 * l[i] * a))
@@ -56,7 +56,7 @@ public class StraightMotionCalculation : ISingleModule
                 }
                 else
                 {
-                    break;
+                    continue;
                 }
             }
         }
@@ -74,7 +74,7 @@ public class StraightMotionCalculation : ISingleModule
                 }
                 else
                 {
-                    break;
+                    continue;
                 }
             }
         }
@@ -97,8 +97,7 @@ public class StraightMotionCalculation : ISingleModule
 
     protected double CalculateTimeForDoubleArrays(double[] l, double[] f, double[] g, int count, double a, double d)
     {
-        // g is changed in place, so the second call in SingleCalculation sees the speeds the first
-        // call capped.
+        // g is changed in place, so SingleCalculation hands the first of its two calls a copy.
         UpdateDoubleArrays(l, f, g, count, a, d);
 
         double t = 0.0;
@@ -146,7 +145,7 @@ public class StraightMotionCalculation : ISingleModule
                         }
                         else
                         {
-                            t_d = (v - w) / d_i;
+                            t_d = (w - v) / d_i;
                             t_a = (l[i] - (w * t_d) + 0.5 * d_i * t_d * t_d) / v;
                             t += t_a + t_d;
                         }
@@ -172,7 +171,7 @@ public class StraightMotionCalculation : ISingleModule
                         double ca = a_i * (d_i - a_i);
                         double cb = v * (d_i - a_i) * 2.0;
                         double cc = w * w - v * v - 2.0 * l[i] * d_i;
-                        double cd = Math.Max(Math.Abs(cb * cb - 4.0 * ca * cc), 0.0);
+                        double cd = Math.Max(cb * cb - 4.0 * ca * cc, 0.0);
 
                         t_a = Math.Max(0.5 * (-cb + Math.Sqrt(cd)) / ca, 0.5 * (-cb - Math.Sqrt(cd)) / ca);
                         t_a = Math.Max(t_a, 0.0);
@@ -370,7 +369,7 @@ public class StraightMotionCalculation : ISingleModule
         if (process_type == "cutting") eValues["Length_Cutting"] = l + ((o_length == null) ? 0.0 : (double)o_length);
 
         //compute the time difference
-        double t_dec = -CalculateTimeForDoubleArrays(length_array, feedrate_array, factor_array, length_array.Length - 1, ai, di);
+        double t_dec = -CalculateTimeForDoubleArrays(length_array, feedrate_array, (double[])factor_array.Clone(), length_array.Length - 1, ai, di);
         double t_acc = CalculateTimeForDoubleArrays(length_array, feedrate_array, factor_array, length_array.Length, ai, di);
 
 

@@ -81,6 +81,26 @@ public class RulesTests
         Assert.Contains("(Number_Character 10)", text);
     }
 
+    // G01, G02 and G03 run their motion modules with the given acceleration and deceleration.
+    static string Motion(string nc, string acceleration, string deceleration)
+    {
+        string motion = "<Dependences><Dependence type=\"update\"><Reference>V[X].THIS</Reference></Dependence>"
+            + "<Dependence type=\"update\"><Reference>V[Y].THIS</Reference></Dependence><Dependence type=\"ignore\"><Reference>V[I].THIS</Reference></Dependence>"
+            + "<Dependence type=\"ignore\"><Reference>V[J].THIS</Reference></Dependence><Dependence type=\"update\"><Reference>V[F].THIS</Reference></Dependence>"
+            + "<Dependence type=\"assign\" value=\"" + acceleration + "\"><Reference>V[F].ACCELERATION</Reference></Dependence>"
+            + "<Dependence type=\"assign\" value=\"" + deceleration + "\"><Reference>V[F].DECELERATION</Reference></Dependence></Dependences>";
+        string parameters = "";
+        foreach (string axis in new[] { "X", "Y", "I", "J", "F" })
+            parameters += "<Parameter><Type>Length</Type><Keyword>" + axis + "</Keyword><Reference>V[" + axis + "].THIS</Reference></Parameter>";
+        parameters += "<Parameter><Type>LengthAcceleration</Type><Reference>V[F].ACCELERATION</Reference></Parameter>"
+            + "<Parameter><Type>LengthAcceleration</Type><Reference>V[F].DECELERATION</Reference></Parameter>";
+        string procedures = "";
+        foreach (string g in new[] { "G01", "G02", "G03" })
+            procedures += "<Procedure><Keyword>" + g + "</Keyword>" + motion + "<Script function=\"_" + g + " : Statistics.Interface.IStatisticSingleModule\"/></Procedure>";
+
+        return Calc(nc, parameters, procedures);
+    }
+
     // Two moves of about 10 mm in one direction with acceleration 100 mm/s² and no deceleration:
     // the first counts 0.1 s at full feed, the second adds the ramp from 0 to 44.7 mm/s, 0.447 s.
     [Theory]
@@ -89,18 +109,29 @@ public class RulesTests
     [InlineData("G03 I1.6 J0 F6000\nG03 I1.6 J0\n", "(Time_Traverse 0.549)")]
     public void MotionWithAccelerationOnlyRampsUpThroughTheChain(string nc, string expected)
     {
-        string motion = "<Dependences><Dependence type=\"update\"><Reference>V[X].THIS</Reference></Dependence>"
-            + "<Dependence type=\"update\"><Reference>V[Y].THIS</Reference></Dependence><Dependence type=\"ignore\"><Reference>V[I].THIS</Reference></Dependence>"
-            + "<Dependence type=\"ignore\"><Reference>V[J].THIS</Reference></Dependence><Dependence type=\"update\"><Reference>V[F].THIS</Reference></Dependence>"
-            + "<Dependence type=\"assign\" value=\"100\"><Reference>V[F].ACCELERATION</Reference></Dependence></Dependences>";
-        string parameters = "";
-        foreach (string axis in new[] { "X", "Y", "I", "J", "F" })
-            parameters += "<Parameter><Type>Length</Type><Keyword>" + axis + "</Keyword><Reference>V[" + axis + "].THIS</Reference></Parameter>";
-        parameters += "<Parameter><Type>LengthAcceleration</Type><Reference>V[F].ACCELERATION</Reference></Parameter>";
-        string procedures = "";
-        foreach (string g in new[] { "G01", "G02", "G03" })
-            procedures += "<Procedure><Keyword>" + g + "</Keyword>" + motion + "<Script function=\"_" + g + " : Statistics.Interface.IStatisticSingleModule\"/></Procedure>";
+        Assert.Contains(expected, Motion(nc, "100", "0"));
+    }
 
-        Assert.Contains(expected, Calc(nc, parameters, procedures));
+    // Moves of 10 mm (full circles of 10.053 mm) at 100 mm/s; the chain's time is the sum of its
+    // segments' ramps, with every entry speed capped by what a and d allow.
+    [Theory]
+    // a = 100 only, forward and back again: the entry after the reversal (speed 0) is capped at
+    // sqrt(2·10·100) = 44.72, so 0.1 + 0.447 + 0.1 s.
+    [InlineData("G01 X10 F6000\nG01 X0\nG01 X-10\n", "100", "0", "(Time_Traverse 0.647)")]
+    [InlineData("G02 I1.6 J0 F6000\nG02 I-1.6 J0\nG02 I-1.6 J0\n", "100", "0", "(Time_Traverse 0.649)")]
+    [InlineData("G03 I1.6 J0 F6000\nG03 I-1.6 J0\nG03 I-1.6 J0\n", "100", "0", "(Time_Traverse 0.649)")]
+    // d = 100 only, 50 then 100 mm/s: entry 44.72; 7.5 mm at 50 mm/s plus 0.053 s down to 44.72,
+    // then 0.447 s down to 0: 0.65 s.
+    [InlineData("G01 X10 F3000\nG01 X20 F6000\n", "0", "100", "(Time_Traverse 0.650)")]
+    [InlineData("G02 I1.6 J0 F3000\nG02 I1.6 J0 F6000\n", "0", "100", "(Time_Traverse 0.652)")]
+    [InlineData("G03 I1.6 J0 F3000\nG03 I1.6 J0 F6000\n", "0", "100", "(Time_Traverse 0.652)")]
+    // a = 1000, d = 100, three moves on and one back: entries 0, 63.25, 44.72, 0 give 0.180 +
+    // 0.185 + 0.447 + 0.469 s.
+    [InlineData("G01 X10 F6000\nG01 X20\nG01 X30\nG01 X20\n", "1000", "100", "(Time_Traverse 1.281)")]
+    [InlineData("G02 I1.6 J0 F6000\nG02 I1.6 J0\nG02 I1.6 J0\nG02 I-1.6 J0\n", "1000", "100", "(Time_Traverse 1.285)")]
+    [InlineData("G03 I1.6 J0 F6000\nG03 I1.6 J0\nG03 I1.6 J0\nG03 I-1.6 J0\n", "1000", "100", "(Time_Traverse 1.285)")]
+    public void MotionCapsEveryEntrySpeedOfTheChain(string nc, string acceleration, string deceleration, string expected)
+    {
+        Assert.Contains(expected, Motion(nc, acceleration, deceleration));
     }
 }
