@@ -127,6 +127,71 @@ public class StatisticsJobsTests
             PelmeTix.Properties.Resources.WrongProcedureTriggerFormat }, Dialogs.Messages);
     }
 
+    // A parameter without a reference, a command without a keyword, a text parameter whose
+    // reference is in lower case and a dependence on a parameter that is not there.
+    static readonly string Loose = "<Configuration><Parameters>"
+        + "<Parameter><Type>NumberValue</Type><Keyword>N</Keyword><Reference>V[COUNT].THIS</Reference></Parameter>"
+        + "<Parameter><Type>StringValue</Type><Keyword>T</Keyword><Reference>v[text].this</Reference></Parameter>"
+        + "<Parameter><Type>Time</Type><Keyword>Q</Keyword></Parameter>"
+        + "</Parameters><Procedures><Procedure><Relevance>No keyword</Relevance></Procedure>"
+        + "<Procedure><Keyword>M11</Keyword><Dependences><Dependence type=\"assign\" value=\"AB CD\"><Reference>V[TEXT].THIS</Reference></Dependence>"
+        + "<Dependence type=\"assign\" value=\"1\"><Reference>V[GONE].THIS</Reference></Dependence></Dependences></Procedure>"
+        + "<Procedure><Keyword>M12</Keyword></Procedure></Procedures></Configuration>";
+
+    // Clicks OK and, should the dialog refuse it, Cancel, so the run goes on to its checks.
+    static void Confirm(Form form)
+    {
+        Dialogs.Click(form, "m_OKButton");
+        if (form.DialogResult != DialogResult.OK) Dialogs.Click(form, "m_CancelButton");
+    }
+
+    [Fact]
+    public void SettingsListsWhatItCanAndKeepsATextValueWhole()
+    {
+        string result = Dialogs.Run(() => new Library().Settings(Loose),
+            ("SummaryForm", f => Dialogs.DoubleClick(f, "m_ProceduresListView", 0)),           // M11
+            ("ProceduresForm", f => Dialogs.DoubleClick(f, "m_DependListView", 0)),
+            ("DependsProcedureForm", Confirm),
+            ("ProceduresForm", Confirm),
+            ("SummaryForm", f => Dialogs.Click(f, "m_OKButton")));
+
+        Assert.Contains("<Dependence type=\"assign\" value=\"AB CD\"><Reference>V[TEXT].THIS</Reference>", result);
+        Assert.Empty(Dialogs.Messages);
+    }
+
+    [Fact]
+    public void SettingsTakesTheNumbersItsChecksAcceptAndNeedsNoExtraTimeWhenItIsOff()
+    {
+        string result = Dialogs.Run(() => new Library().Settings(Loose),
+            ("SummaryForm", f => Dialogs.Click(f, "m_AddItemButton")),
+            ("ProceduresForm", f => { Dialogs.Set(f, "m_KeywordEdit", "M30"); Dialogs.Set(f, "m_IdleEdit", "2"); Dialogs.Click(f, "m_TriggerAppendButton"); }),
+            ("TriggerProcedureForm", f => { Dialogs.Set(f, "m_IdleEdit", "1"); Confirm(f); }),                  // M11, extra time off
+            ("ProceduresForm", f => Dialogs.Click(f, "m_TriggerAppendButton")),
+            ("TriggerProcedureForm", f =>
+            {
+                Dialogs.Field<ComboBox>(f, "m_LastComboBox").SelectedItem = "M12 / ";
+                Dialogs.Field<CheckBox>(f, "m_IdleAmountCheckBox").Checked = true;
+                Dialogs.Set(f, "m_IdleEdit", "1"); Dialogs.Set(f, "m_IdleAmountEdit", "2"); Dialogs.Set(f, "m_AmountEdit", "1,000");
+                Confirm(f);
+            }),
+            ("ProceduresForm", f => Dialogs.Click(f, "m_DependAppendButton")),
+            ("DependsProcedureForm", f =>
+            {
+                Dialogs.Field<ComboBox>(f, "m_ParameterComboBox").SelectedItem = "V[COUNT].THIS / ";
+                Dialogs.Field<ComboBox>(f, "m_ParameterTypeComboBox").SelectedItem = "assign";
+                Dialogs.Set(f, "m_ParameterValueEdit", "5.00");
+                Confirm(f);
+            }),
+            ("ProceduresForm", Confirm),
+            ("SummaryForm", f => Dialogs.Click(f, "m_OKButton")));
+
+        Assert.Contains("<Keyword>M30</Keyword>", result);
+        Assert.Contains("<Dependence type=\"assign\" value=\"5\"><Reference>V[COUNT].THIS</Reference>", result);
+        Assert.Contains("<Trigger keyword=\"M11\" idle=\"1.000\" />", result);
+        Assert.Contains("<Trigger keyword=\"M12\" idle=\"1.000\"><IdlePerAmount><Idle>2.000</Idle><Amount>1000</Amount></IdlePerAmount></Trigger>", result);
+        Assert.Empty(Dialogs.Messages);
+    }
+
     // The caller's own third-party module, built here from source.
     static string ThirdPartyModule()
     {

@@ -181,7 +181,7 @@ namespace PelmeTix
 					}
 					else if (Summary.Parameters[informationReference].Type == ParameterEnum.NumberValue)
 					{
-						m_ItemDestination.SubItems.Add(m_ParameterTypeComboBox.Text.ToLower() + " / " + int.Parse(m_ParameterValueEdit.Text, CultureInfo.InvariantCulture).ToString("#0", CultureInfo.InvariantCulture));
+						m_ItemDestination.SubItems.Add(m_ParameterTypeComboBox.Text.ToLower() + " / " + int.Parse(m_ParameterValueEdit.Text, NumberStyles.Number, CultureInfo.InvariantCulture).ToString("#0", CultureInfo.InvariantCulture));
 					}
 					else
 					{
@@ -250,8 +250,9 @@ namespace PelmeTix
 			if (information.Length > 1)
 			{
 				// Cutting at the first space drops the unit suffix, so "1.500 V" puts "1.500" back
-				// in the edit box.
-				if (information[1].IndexOf(" ") > 0) m_ParameterValueEdit.Text = information[1].Substring(0, information[1].IndexOf(" "));
+				// in the edit box; a text value has no unit and is kept whole.
+				ParameterItem parameterItem = Summary.Parameters[m_ItemSource.SubItems[1].Text];
+				if (information[1].IndexOf(" ") > 0 && (parameterItem == null || parameterItem.Type != ParameterEnum.StringValue)) m_ParameterValueEdit.Text = information[1].Substring(0, information[1].IndexOf(" "));
 				else m_ParameterValueEdit.Text = information[1];
 			}
 

@@ -176,8 +176,13 @@ namespace PelmeTix
             if (xmlValue != null)
             {
                 string parametertype = null;
+                XmlNode xmlParameterType = null;
+                // Parameters upper-case their Reference on load, so the match ignores its case; a
+                // reference without a parameter leaves the type unknown.
                 if (this.m_Reference != null)
-                    parametertype = xmlDepend.OwnerDocument.SelectSingleNode("//Parameter[Reference='" + this.m_Reference + "']/Type").InnerText;
+                    xmlParameterType = xmlDepend.OwnerDocument.SelectSingleNode("//Parameter[translate(Reference, 'abcdefghijklmnopqrstuvwxyz', 'ABCDEFGHIJKLMNOPQRSTUVWXYZ')='" + this.m_Reference + "']/Type");
+                if (xmlParameterType != null)
+                    parametertype = xmlParameterType.InnerText;
                 switch (parametertype)
                 {
                     case "StringValue":

@@ -234,15 +234,14 @@ namespace PelmeTix
             }
             // Check time
             double time = 0.0;
-            // The parsed values are discarded, and the original strings are stored. Both
-            // extra-time fields are checked even when the checkbox is cleared, so they must still
-            // hold numbers.
+            // The parsed values are discarded, and the original strings are stored. The extra-time
+            // fields are checked only when the checkbox is set.
             if(!double.TryParse(m_IdleEdit.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out time))
             {
                 MessageBox.Show(PelmeTix.Properties.Resources.WrongProcedureIdle, PelmeTix.Properties.Resources.Procedure, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if(!double.TryParse(m_IdleAmountEdit.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out time))
+            if(m_IdleAmountCheckBox.Checked && !double.TryParse(m_IdleAmountEdit.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out time))
             {
                 MessageBox.Show(PelmeTix.Properties.Resources.WrongProcedureIdlePerAmount, PelmeTix.Properties.Resources.Procedure, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -250,7 +249,7 @@ namespace PelmeTix
             int amount = 0;
             // With NumberStyles.Number and the invariant culture, "1,000" gives 1000 and "2.0"
             // gives 2, but "2.5" fails.
-            if(!int.TryParse(m_AmountEdit.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out amount))
+            if(m_IdleAmountCheckBox.Checked && !int.TryParse(m_AmountEdit.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out amount))
             {
                 MessageBox.Show(PelmeTix.Properties.Resources.WrongProcedureIdlePerAmount, PelmeTix.Properties.Resources.Procedure, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -284,9 +283,9 @@ namespace PelmeTix
                 {
                     // Rebuilds the depend from the column text that FillProceduresForm composes as
                     // "type / value prefix". For example, "T / 2.5 k" splits into "T" and "2.5 k",
-                    // and the value is then cut at the first space to give "2.5". A default that
-                    // itself contains " / " would split into more parts, and only the first two
-                    // are read.
+                    // and the value is then cut at the first space to give "2.5"; a text value,
+                    // which has no prefix, is kept whole. A default that itself contains " / "
+                    // would split into more parts, and only the first two are read.
                     string[] description = item.SubItems[2].Text.Split(new string[] {" / "}, StringSplitOptions.RemoveEmptyEntries);
                     DependItem depend = new DependItem();
                     if(description.Length > 0)
@@ -308,7 +307,7 @@ namespace PelmeTix
                             switch(this.Summary.Parameters[depend.Reference].Type)
                             {
                                 case ParameterEnum.StringValue:
-                                depend.Value = valueString;
+                                depend.Value = description[1].Trim();
                                 break;
                                 case ParameterEnum.NumberValue:
                                 int intValve = 0;

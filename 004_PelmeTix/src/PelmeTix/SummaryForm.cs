@@ -144,7 +144,8 @@ namespace PelmeTix
 				// Only the row whose item matches selectedParameter is selected. With the default
 				// null, no row is.
 				ListViewItem item = _ParametersListViewItem(parameter, (parameter == selectedParameter));
-				m_ParametersListView.Items.Add(item);
+				if (item != null)
+					m_ParametersListView.Items.Add(item);
 			}
 			
 			m_ParametersListView.EndUpdate();
@@ -236,7 +237,8 @@ namespace PelmeTix
 			foreach (ProcedureItem procedure in m_Summary.Procedures)
 			{
 				ListViewItem item = _ProceduresListViewItem(procedure, (procedure == selectedProcedure));
-				m_ProceduresListView.Items.Add(item);
+				if (item != null)
+					m_ProceduresListView.Items.Add(item);
 			}
 			
 			m_ProceduresListView.EndUpdate();

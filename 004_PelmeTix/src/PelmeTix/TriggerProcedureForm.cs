@@ -123,8 +123,8 @@ namespace PelmeTix
 				                MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
-			// Both extra-time fields must parse even when the check box is cleared.
-			if (! double.TryParse(m_IdleAmountEdit.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out result))
+			// The extra-time fields must parse only when the check box is set.
+			if (m_IdleAmountCheckBox.Checked && ! double.TryParse(m_IdleAmountEdit.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out result))
 			{
 				MessageBox.Show(Properties.Resources.WrongProcedureIdlePerAmount, 
 				                Properties.Resources.Procedure, 
@@ -132,7 +132,7 @@ namespace PelmeTix
 				return;
 			}
 			int amount = 0;
-			if (! int.TryParse(m_AmountEdit.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out amount))
+			if (m_IdleAmountCheckBox.Checked && ! int.TryParse(m_AmountEdit.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out amount))
 			{
 				MessageBox.Show(Properties.Resources.WrongProcedureIdlePerAmount, 
 				                Properties.Resources.Procedure, 
@@ -195,7 +195,7 @@ namespace PelmeTix
 				string idleamounttext = double.Parse(m_IdleAmountEdit.Text, 
 								                    CultureInfo.InvariantCulture).ToString("#0.000", CultureInfo.InvariantCulture);
 				idleamounttext += " " + m_AmountEachLabel.Text + " ";
-				idleamounttext += int.Parse(m_AmountEdit.Text, 
+				idleamounttext += int.Parse(m_AmountEdit.Text, NumberStyles.Number, 
 								           CultureInfo.InvariantCulture).ToString("#0", CultureInfo.InvariantCulture);
 				// Example result: "1.500 each 10 times".
 				idleamounttext += " " + m_AmountTimesLabel.Text;
