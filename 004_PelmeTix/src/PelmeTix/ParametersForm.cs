@@ -183,7 +183,8 @@ namespace PelmeTix
 
         private void ParametersForm_Load(object sender, EventArgs e)
         {
-            var toolTip = new ToolTip { ReshowDelay = 500, AutoPopDelay = 5000, InitialDelay = 1000, ShowAlways = true };
+            components = new Container();
+            var toolTip = new ToolTip(components) { ReshowDelay = 500, AutoPopDelay = 5000, InitialDelay = 1000, ShowAlways = true };
             toolTip.SetToolTip(m_KeywordEdit, Properties.Resources.ToolTipKeyword);
             toolTip.SetToolTip(m_ReferenceEdit, Properties.Resources.ToolTipReference);
         }

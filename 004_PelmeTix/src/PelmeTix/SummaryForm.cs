@@ -214,11 +214,11 @@ namespace PelmeTix
 			var cmd = "";
 			if (procedure.ScriptSource != null || procedure.ScriptFunction != null)
 			{
-				cmd += "Script Rate";
+				cmd += "Script rate";
 			}
 			if (procedure.Triggers != null && procedure.Triggers.Count > 0x00)
 			{
-				cmd += ((cmd.Length > 0x00) ? " / Trigger Values" : "Trigger Values");
+				cmd += ((cmd.Length > 0x00) ? " / Trigger values" : "Trigger values");
 			}
 			if (cmd.Length <= 0x00)
 			{
@@ -512,6 +512,7 @@ namespace PelmeTix
 
 				System.Drawing.Rectangle imageRect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
 				g.DrawImage(button.Image, imageRect, 0, 0, imageW, imageH, GraphicsUnit.Pixel);
+				g.Dispose();
 				// Replaces the button's current image, so a second call on the same button scales
 				// it again.
 				button.Image = (Image)bitmap;
