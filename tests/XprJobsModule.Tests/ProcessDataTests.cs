@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Linq;
+using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using XprJobsModule;
@@ -25,6 +26,9 @@ public class ProcessDataTests
     static string Box(Form form, string name) => Dialogs.Field<TextBox>(form, name).Text;
 
     static string[] Column(Form form, string name) => Grid(form).Rows.Cast<DataGridViewRow>().Select(row => row.Cells[name].Value.ToString()).ToArray();
+
+    // The form saves pending edits this way when its question whether to accept them is answered yes.
+    static void SavePendingEdits(Form form) => typeof(SettingsForm).GetMethod("m_UpdateDatabaseRecordFunction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { false });
 
     static void Edit(string path, params (string form, System.Action<Form> act)[] steps)
     {
@@ -149,6 +153,20 @@ public class ProcessDataTests
 
         Assert.Equal("Plasma|", selected);
         Assert.Equal(5L, db.Scalar("SELECT COUNT(*) FROM [Process Data]"));
+        Assert.Equal(0L, db.Scalar("SELECT COUNT(*) FROM [Process Data] WHERE [Sigma Clearence] = 0.9"));
+    }
+
+    [Fact]
+    public void SavingPendingEditsOfARowWithoutAReadableKeyTouchesNoOtherRecord()
+    {
+        var db = Sample().Row("Plasma", "Steel", System.DBNull.Value);
+        Edit(db.Path, ("SettingsForm", form =>
+        {
+            Grid(form).CurrentCell = Grid(form).Rows[4].Cells[0];
+            Dialogs.Field<TextBox>(form, "m_SigmaClearenceEdit").Text = "0.9";
+            SavePendingEdits(form);
+        }));
+
         Assert.Equal(0L, db.Scalar("SELECT COUNT(*) FROM [Process Data] WHERE [Sigma Clearence] = 0.9"));
     }
 
