@@ -1316,16 +1316,23 @@ namespace XprJobsModule
          {
             m_DbConnectionDatabase.Open();
          }
-         catch( Exception )
+         catch( Exception exception )
          {
-            // A failed open leaves the form empty. Close still closes the connection.
+            // A failed open is shown and leaves the form empty, with nothing to add to. Close still
+            // closes the connection.
+            MessageBox.Show( exception.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop );
+            m_AddDataItemButton.Enabled = false;
             return;
          }
 
 
          // False means the error message has already been shown, and the rest of the setup is
-         // skipped.
-         if( !_DoInitiateDataGridView( "SELECT * FROM [Process Data" + ( _refProcessDataTable.Length > 0 ? " - " + _refProcessDataTable : "" ) + "]" )) return;
+         // skipped. Without the table there is nothing to add to.
+         if( !_DoInitiateDataGridView( "SELECT * FROM [Process Data" + ( _refProcessDataTable.Length > 0 ? " - " + _refProcessDataTable : "" ) + "]" ))
+         {
+            m_AddDataItemButton.Enabled = false;
+            return;
+         }
 
 
 
@@ -1574,6 +1581,13 @@ namespace XprJobsModule
       /// </summary>
       private void m_ChangeMaterialContextMenuItem_Click( object sender, EventArgs e )
       {
+         // A mapping table that failed to load stays null, so there is nothing to list or change.
+         if( _tableMaterialMapping == null )
+         {
+            MessageBox.Show( string.Format( XprJobsModule.Properties.Resources.StaticStrings_ExceptionMessage, "SELECT * FROM [Mapping Material]", _dbFullPath ), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop );
+            return;
+         }
+
          AddMaterialRecord addMaterialRecord = new AddMaterialRecord( this, _tableMaterialMapping );
          if( addMaterialRecord.ShowDialog() == System.Windows.Forms.DialogResult.Cancel ) return;
 

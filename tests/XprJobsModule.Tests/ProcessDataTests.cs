@@ -202,9 +202,32 @@ public class ProcessDataTests
     public void EditOnAMissingTableShowsTheQueryAndTheDatabase()
     {
         var db = Sample();
-        Dialogs.Run(() => new SettingsForm(db.Path, "B").ShowDialog(), ("SettingsForm", form => form.Close()));
+        bool addEnabled = true;
+        Dialogs.Run(() => new SettingsForm(db.Path, "B").ShowDialog(), ("SettingsForm", form => { addEnabled = Dialogs.Field<Button>(form, "m_AddDataItemButton").Enabled; form.Close(); }));
 
         Assert.Equal(new[] { string.Format(Texts.GetString("StaticStrings_ExceptionMessage"), "SELECT * FROM [Process Data - B]", db.Path) }, Dialogs.Messages);
+        Assert.False(addEnabled);
+    }
+
+    [Fact]
+    public void EditOnAMissingDatabaseShowsTheErrorAndOffersNoAdd()
+    {
+        var missing = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "missing-process-data.db");
+        bool addEnabled = true;
+        Dialogs.Run(() => new SettingsForm(missing, "").ShowDialog(), ("SettingsForm", form => { addEnabled = Dialogs.Field<Button>(form, "m_AddDataItemButton").Enabled; form.Close(); }));
+
+        Assert.Single(Dialogs.Messages);
+        Assert.False(addEnabled);
+    }
+
+    [Fact]
+    public void ChangeMaterialWithoutAMappingTableShowsTheQueryAndTheDatabase()
+    {
+        var db = Sample();
+        db.Run("DROP TABLE [Mapping Material]");
+        Edit(db.Path, ("SettingsForm", form => Dialogs.Field<ToolStripMenuItem>(form, "m_ChangeMaterialContextMenuItem").PerformClick()));
+
+        Assert.Equal(new[] { string.Format(Texts.GetString("StaticStrings_ExceptionMessage"), "SELECT * FROM [Mapping Material]", db.Path) }, Dialogs.Messages);
     }
 
     [Fact]
