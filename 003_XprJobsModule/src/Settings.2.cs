@@ -299,9 +299,9 @@ namespace XprJobsModule
                 // lead2 lies halfway between lead1 and 360. For example, cutAngle = 90 gives lead1
                 // = 255 and lead2 = 307.5.
                 lead2 = 360 - 0.5 * (360 - lead1);
-                // True whenever cutAngle < 195, which covers every Acos result (0 to 180). This
-                // branch therefore always sets the fixed leads 180 and 270.
-                if (360 - cutAngle > 165) 
+                // Past a cut angle of 165° lead1 would fall below 180, so the leads are held at
+                // 180 and 270, their values at 165°.
+                if (cutAngle > 165) 
                 { 
                     lead1 = 180; 
                     lead2 = 270; 

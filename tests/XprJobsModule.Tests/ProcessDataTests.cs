@@ -62,11 +62,20 @@ public class ProcessDataTests
         var settings = new Settings(Sample().Path, "");
 
         Assert.Equal("2.800|||2.000|||3.000|||4.000|||5.000|||6.000|||0.000", settings.GetSpeedParameters("Plasma", "St37", 2, 3.5, 0));
-        Assert.Equal("180.000|||270.000", settings.GetAngleParameters("Plasma", "St37", 2, 3.5, 0));
+        Assert.Equal("197.204|||278.602", settings.GetAngleParameters("Plasma", "St37", 2, 3.5, 0));
         Assert.Equal(1.5, settings.GetKerfParameter("Plasma", "St37", 2));
         Assert.Equal(0.8, settings.GetSigmaParameter("Plasma", "St37", 5));
         Assert.Equal("Plasma|||Laser|||", settings.GetProcessStrings());
         Assert.Equal(new ArrayList { 2.0, 5.0 }, settings.GetThicknessData("Plasma"));
+    }
+
+    [Fact]
+    public void AngleForARoundHoleFollowsTheCutAngleAndIsHeldAt180And270OnlyPast165Degrees()
+    {
+        var settings = new Settings(Sample().Path, "");
+
+        Assert.Equal("345.000|||352.500", settings.GetAngleParameters("Plasma", "St37", 5, 3.5, 0));
+        Assert.Equal("180.000|||270.000", settings.GetAngleParameters("Plasma", "St37", 2, 3, 0));
     }
 
     [Fact]
