@@ -588,9 +588,9 @@ namespace XprJobsModule
                 if (CurRow["Process"].ToString().Length <= 0) continue;
                 // Rows whose process is "*" are left out of the list.
                 if (CurRow["Process"].ToString() == "*") continue;
-                // Deduplication is a substring test on the text built so far. A name that ends
-                // with another, already listed name plus "|||" is therefore also skipped.
-                if (processStrings.Contains(CurRow["Process"] + "|||")) continue;
+                // Deduplication looks for the whole name between separators in the text built so
+                // far, so a name that only ends like a listed one is still added.
+                if (("|||" + processStrings).Contains("|||" + CurRow["Process"] + "|||")) continue;
                 processStrings += CurRow["Process"] + "|||";
             }
             if (connection != null)

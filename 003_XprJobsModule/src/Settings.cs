@@ -22,16 +22,17 @@ namespace XprJobsModule
       public static string _regKeyName_HKCU = @"SOFTWARE\EvtaBex\CalraTec 2023";
 
       /// <summary>
-      /// Localized "all" texts. In the database an all-process or all-material entry is stored as
-      /// "*". The grid shows these texts in its place, and writes map them back to "*".
+      /// Localized "all" texts, read in the constructor once the language is set. In the database
+      /// an all-process or all-material entry is stored as "*". The grid shows these texts in its
+      /// place, and writes map them back to "*".
       /// </summary>
-      public string _allProcesses = XprJobsModule.Properties.Resources.StaticStrings_FullProcessSet;
-      public string _allMaterials = XprJobsModule.Properties.Resources.StaticStrings_FullMaterialSet;
+      public string _allProcesses;
+      public string _allMaterials;
       /// <summary>
       /// Thickness has no stored wildcard. This text only serves as the first, unfiltered entry of
       /// the thickness filter.
       /// </summary>
-      public string _allThicknesses = XprJobsModule.Properties.Resources.StaticStrings_FullThicknessRange;
+      public string _allThicknesses;
 
       protected string _dbFullPath = "";
       protected string _refProcessDataTable = "";
@@ -57,6 +58,10 @@ namespace XprJobsModule
          AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(ResolveEventHandler);
 
          SetLanguage();
+
+         _allProcesses = XprJobsModule.Properties.Resources.StaticStrings_FullProcessSet;
+         _allMaterials = XprJobsModule.Properties.Resources.StaticStrings_FullMaterialSet;
+         _allThicknesses = XprJobsModule.Properties.Resources.StaticStrings_FullThicknessRange;
 
          AutoScaleMode = AutoScaleMode.Dpi;
 
@@ -475,13 +480,21 @@ namespace XprJobsModule
       /// </summary>
       private void m_InfoImageToolTip_Popup( object sender, PopupEventArgs e )
       {
-         e.ToolTipSize = new Size( XprJobsModule.Properties.Resources.InfoImageToolTip.Size.Width + 2 * 4, XprJobsModule.Properties.Resources.InfoImageToolTip.Size.Height + 2 * 4 );
+         // Each read of the resource gives a new bitmap, which is released here.
+         using( Bitmap infoImage = XprJobsModule.Properties.Resources.InfoImageToolTip )
+         {
+            e.ToolTipSize = new Size( infoImage.Size.Width + 2 * 4, infoImage.Size.Height + 2 * 4 );
+         }
       }
 
       private void m_InfoImageToolTip_Draw( object sender, DrawToolTipEventArgs e )
       {
-         e.Graphics.FillRectangle( new System.Drawing.Drawing2D.HatchBrush( System.Drawing.Drawing2D.HatchStyle.Percent30, m_InfoImageToolTip.BackColor, Color.FromArgb( 128, 128, 128, 128 ) ), e.Bounds );
-         e.Graphics.DrawImage( XprJobsModule.Properties.Resources.InfoImageToolTip, 4, 4 );
+         using( var hatchBrush = new System.Drawing.Drawing2D.HatchBrush( System.Drawing.Drawing2D.HatchStyle.Percent30, m_InfoImageToolTip.BackColor, Color.FromArgb( 128, 128, 128, 128 ) ) )
+         using( Bitmap infoImage = XprJobsModule.Properties.Resources.InfoImageToolTip )
+         {
+            e.Graphics.FillRectangle( hatchBrush, e.Bounds );
+            e.Graphics.DrawImage( infoImage, 4, 4 );
+         }
       }
 
 
@@ -816,7 +829,7 @@ namespace XprJobsModule
       {
          // When the menu would run past the bottom of the primary screen's working area, it opens
          // upward, offset by its own height.
-         if( m_AddDataItemButton.PointToScreen( new Point( m_AddDataItemButton.Left, m_AddDataItemButton.Bottom ) ).Y + m_AddDataItemMenu.Size.Height > System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height )
+         if( m_AddDataItemButton.PointToScreen( new Point( 0, m_AddDataItemButton.Height ) ).Y + m_AddDataItemMenu.Size.Height > System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height )
          {
             m_AddDataItemMenu.Show( m_AddDataItemButton, new Point( 0, -m_AddDataItemMenu.Size.Height ) );
          }
